@@ -24,7 +24,7 @@ namespace MyCart
 
         protected override void OnModelCreating(DbModelBuilder modelBuilder)
         {
-
+            modelBuilder.Configurations.Add(new ProductMapper());
             base.OnModelCreating(modelBuilder);
         }
     }

@@ -1,0 +1,7 @@
+using Common;
+
+namespace Core;
+
+public class Category : MasterEntityBase<int>
+{
+}

@@ -1,0 +1,7 @@
+using Common;
+
+namespace Core;
+
+public interface ICategoryRepository : IRepository<Category, int>
+{
+}
