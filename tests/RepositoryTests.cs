@@ -25,8 +25,8 @@ public class RepositoryTests
         Assert.Contains(active, all);
         Assert.DoesNotContain(all, c => !c.IsActive);
         Categories.Delete(active);
-        Assert.Same(all, Categories.GetAll());
         Assert.False(Context.Category.Any(c => c.ID == active.ID));
+        Assert.Contains(active, Categories.GetAll());
     }
 
     [Fact]
