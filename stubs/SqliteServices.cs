@@ -51,7 +51,6 @@ public class SqliteServices : DbProviderServices
     static string Type(EdmProperty p) => p.StoreGeneratedPattern == StoreGeneratedPattern.Identity ? "INTEGER" : p.TypeName.Replace("(max)", "");
 }
 
-// SqliteCommand can't be cloned: each command is made anew.
 public class SqliteDefinition(DbCommand tSql) : DbCommandDefinition
 {
     public override DbCommand CreateCommand()

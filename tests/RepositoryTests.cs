@@ -6,7 +6,6 @@ using Core;
 using MyCart;
 using Xunit;
 
-// The tests share one context, its database file and MemoryCache.Default.
 public class RepositoryTests
 {
     static readonly MyCartContext Context = new MyCartContext();
@@ -16,7 +15,7 @@ public class RepositoryTests
     readonly ProductRepository Products = new ProductRepository(Context, Cache);
 
     [Fact]
-    public void ActiveCategoriesAreReadOnceAndKept()
+    public void ActiveCategoriesAreCachedUntilASave()
     {
         var active = new Category { IsActive = true };
         Categories.Insert(active);
@@ -26,15 +25,16 @@ public class RepositoryTests
         Assert.DoesNotContain(all, c => !c.IsActive);
         Categories.Delete(active);
         Assert.False(Context.Category.Any(c => c.ID == active.ID));
-        Assert.Contains(active, Categories.GetAll());
+        Assert.DoesNotContain(active, Categories.GetAll());
     }
 
     [Fact]
-    public void ActiveCountriesAreReadOnEachEnumeration()
+    public void ActiveCountriesAreCachedUntilASave()
     {
         var country = new Country { IsActive = true };
         Countries.Insert(new Country());
-        Assert.DoesNotContain(Countries.GetAll(), c => !c.IsActive);
+        using (var other = new MyCartContext())
+            Assert.DoesNotContain(new CountryRepository(other, Cache).GetAll(), c => !c.IsActive);
         Countries.Insert(country);
         Assert.Contains(country, Countries.GetAll());
         country.IsActive = false;
@@ -50,7 +50,8 @@ public class RepositoryTests
         var active = new Product { CategoryId = category.ID, IsActive = true };
         Products.Insert(active);
         Products.Insert(new Product { CategoryId = category.ID });
-        Assert.Equal(new[] { active }, Products.GetProductsByCategoryId(category.ID));
+        using (var other = new MyCartContext())
+            Assert.Equal(new[] { active.ID }, new ProductRepository(other, Cache).GetProductsByCategoryId(category.ID).Select(p => p.ID));
         Assert.Empty(Products.GetProductsByCategoryId(-1));
         Assert.Contains(active, Products.GetAll());
         Assert.DoesNotContain(Products.GetAll(), p => !p.IsActive);

@@ -7,7 +7,6 @@ public class MemoryCacheManager : ICache
 {
     public T Get<T>(string key, Func<T> acquire) => Get(key, acquire, 60);
 
-    /// <param name="cacheTime">minutes</param>
     public T Get<T>(string key, Func<T> acquire, int cacheTime)
     {
         if (!MemoryCache.Default.Contains(key))

@@ -22,7 +22,6 @@ public class RepositoryBase<T, TKey> : IRepository<T, TKey> where T : class
         SaveChanges();
     }
 
-    // Saves the changes made to a tracked entity.
     public void Update(T entity) => SaveChanges();
 
     public void Delete(T entity)

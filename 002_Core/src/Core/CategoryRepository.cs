@@ -22,6 +22,7 @@ namespace Core
 
         protected override void SaveChanges()
         {
+            _Cache.Remove(Settings.CategoryCacheKey);
             this.Context.SaveChanges();
         }
     }

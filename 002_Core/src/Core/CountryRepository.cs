@@ -13,10 +13,14 @@ namespace Core
         }
         public override IEnumerable<Country> GetAll()
         {
-            // The query itself is cached, not its results, so each enumeration reads active
-            // countries from the database again.
-            return _Cache.Get<IQueryable<Country>>(Settings.AllCountryKey, () =>(from c in this.DbSet where(c.IsActive) 
-                  select c), 60);
+            return _Cache.Get<List<Country>>(Settings.AllCountryKey, () =>(from c in this.DbSet where(c.IsActive) 
+                  select c).ToList(), 60);
+        }
+
+        protected override void SaveChanges()
+        {
+            _Cache.Remove(Settings.AllCountryKey);
+            this.Context.SaveChanges();
         }
     }
 }

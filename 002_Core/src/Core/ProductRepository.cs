@@ -15,10 +15,10 @@ namespace Core
 
         public IEnumerable<Product> GetProductsByCategoryId(int CategoryId)
         {
-            // The cached value is the active-product query. The category filter is added on each
+            // The cached value is the active-product list. The category filter is added on each
             // call, so one entry serves every category.
-            return _Cache.Get<IQueryable<Product>>(Settings.AllProductsKey, 
-                () => base.DbSet.Where(p => p.IsActive))
+            return _Cache.Get<List<Product>>(Settings.AllProductsKey, 
+                () => base.DbSet.Where(p => p.IsActive).ToList())
                 .Where(p => p.CategoryId == CategoryId);
 
         }
