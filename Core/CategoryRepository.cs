@@ -17,7 +17,7 @@ namespace Core
         {
             // ToList runs the query once, so the cache holds a fixed list of active categories
             // rather than a query.
-            return _Cache.Get("AllActiveCategory", () => base.GetAll().Where(c => c.IsActive).ToList());
+            return _Cache.Get(Settings.CategoryCacheKey, () => base.GetAll().Where(c => c.IsActive).ToList());
         }
 
         protected override void SaveChanges()
