@@ -1,4 +1,3 @@
-using Core;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace Core
